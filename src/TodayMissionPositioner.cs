@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty helper class.
+/// </summary>
+public class TodayMissionPositioner : GamePlayManagerHelper
+{
+}
