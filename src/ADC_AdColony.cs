@@ -85,6 +85,7 @@ public class ADC_AdColony : AdvertisementVideoCompany
             else
             {
                 log("There is no video ad avaliable");
+                notifyNoAvailableVideo();
                 preLoadVideo();
             }
 		}

@@ -43,6 +43,38 @@ public class AdvertisementCompany : Loggable, IEligible
 
 
 
+    void Awake()
+    {
+        checkEligibility();
+        if (eligible)
+        {
+            setUpInitialsAwake();
+            setUpPreloadsAwake();
+        }
+        else
+        {
+            isActive = false;
+            enabled = false;
+        }
+    }
+
+    void OnEnable()
+    {
+        subscribeEvents();
+        setUpPreloadsAfterOnEnable();
+    }
+
+    void OnDisable()
+    {
+        unSubscribeEvents();
+    }
+
+    void Start()
+    {
+        setUpInitialsStart();
+        setUpPreloadsStart();
+    }
+
     //Virtual methods
     public virtual void setUpInitialsAwake()
     {

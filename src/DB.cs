@@ -51,9 +51,9 @@ public class DB
 
     /// <summary>
     /// Each loader returns the stored value if the key exists, otherwise the default, and writes
-    /// that default first only when createAndSaveWithDefaultIfNotExist is true.
+    /// that default first only when createAndSaveWithDefaultIfNotExist is true (false when left out).
     /// </summary>
-    public static int loadDataInt(string key, int defaultValue, bool createAndSaveWithDefaultIfNotExist)
+    public static int loadDataInt(string key, int defaultValue, bool createAndSaveWithDefaultIfNotExist = false)
     {
         if (ES2.Exists(key))
         {
@@ -77,7 +77,7 @@ public class DB
         }
     }
 
-    public static float loadDataFloat(string key, float defaultValue, bool createAndSaveWithDefaultIfNotExist)
+    public static float loadDataFloat(string key, float defaultValue, bool createAndSaveWithDefaultIfNotExist = false)
     {
         if (ES2.Exists(key))
         {
@@ -101,7 +101,7 @@ public class DB
         }
     }
 
-    public static bool loadDataBool(string key, bool defaultValue, bool createAndSaveWithDefaultIfNotExist)
+    public static bool loadDataBool(string key, bool defaultValue, bool createAndSaveWithDefaultIfNotExist = false)
     {
         if (ES2.Exists(key))
         {
@@ -180,7 +180,7 @@ public class DB
         }
     }
 
-    public static string loadDataString(string key, string defaultValue, bool createAndSaveWithDefaultIfNotExist)
+    public static string loadDataString(string key, string defaultValue, bool createAndSaveWithDefaultIfNotExist = false)
     {
         if (ES2.Exists(key))
         {

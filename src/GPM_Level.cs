@@ -18,6 +18,7 @@ public class GPM_Level : GamePlayMode
 		Management.Instance.gamePlay.useGamePlayManager (Management.Instance.gamePlay.detectorManager);
 		Management.Instance.gamePlay.useGamePlayManager (Management.Instance.gamePlay.parkManager);
 		Management.Instance.gamePlay.useGamePlayManager (Management.Instance.gamePlay.timeManager);
+		Management.Instance.gamePlay.useGamePlayManager (Management.Instance.gamePlay.vehicleTelemetryManager);
 
 		//Determining the level infos
 

@@ -11,13 +11,13 @@ public class Level_Park : Level
 	}
 
 	/// <summary>
-	/// Overrides levelTime by sensor count: none 45 s, three 90 s, four 135 s. Other values keep
+	/// Overrides levelTime by sensor count: two 45 s, three 90 s, four 135 s. Other values keep
 	/// the level's own time.
 	/// </summary>
 	public override void setActiveLevelContinue(bool active)
 	{
 		//The time should be determine by the sensitivticy
-		if (parkSensorSensitiviy == ParkObject.ParkSensorSensitiviy.NONE) {
+		if (parkSensorSensitiviy == ParkObject.ParkSensorSensitiviy.TWO_SENSOR) {
 			this.levelTime = 45f;
 		}
 

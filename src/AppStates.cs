@@ -1,0 +1,8 @@
+public class AppStates
+{
+	public enum State
+	{
+		DEVELOPMENT,
+		PUBLISH
+	}
+}

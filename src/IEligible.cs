@@ -1,0 +1,5 @@
+public interface IEligible
+{
+	bool isEligible();
+	void checkEligibility();
+}

@@ -1,0 +1,10 @@
+public class UI_Manager : Loggable
+{
+	public virtual void setUpInitials()
+	{
+	}
+
+	public virtual void reset()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+public class UI_PopUps
+{
+	public enum PopUp
+	{
+		NONE,
+		RATE,
+	}
+}

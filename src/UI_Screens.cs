@@ -1,0 +1,8 @@
+public class UI_Screens
+{
+	public enum Screen
+	{
+		MENU,
+		GAME_PLAY,
+	}
+}
