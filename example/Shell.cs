@@ -109,7 +109,7 @@ public class Shell
     {
         string[] names = typeAndMethod.Split('.');
         Type type = typeof(Management).Assembly.GetType(names[0]) ?? typeof(Camera).Assembly.GetType(names[0]);
-        object target = typeof(Component).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(go.transform, null);
+        object target = ComponentOf(go, type);
         if (target == null) throw new ArgumentException(go.name + " has no " + names[0]);
         MethodInfo method = type.GetMethods().First(m => m.Name == names[1] && m.GetParameters().Length == args.Length);
         ParameterInfo[] parameters = method.GetParameters();
@@ -119,12 +119,18 @@ public class Shell
         return result == null ? string.Empty : result.ToString();
     }
 
+    static object ComponentOf(GameObject go, Type type)
+    {
+        return typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(go, null);
+    }
+
     object Parse(string word, Type type)
     {
         if (type.IsEnum) return Enum.Parse(type, word);
         if (type == typeof(string)) return word;
         if (type == typeof(GameObject)) return Find(word);
         if (type == typeof(Transform)) return Find(word).transform;
+        if (typeof(Component).IsAssignableFrom(type)) return ComponentOf(Find(word), type);
         return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
     }
 
