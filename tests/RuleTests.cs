@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The rules the jobs rest on: their branches and error paths.</summary>
+public class RuleTests : GameTest
+{
+    [Fact]
+    public void LevelCalculator_stars_score_and_cash_by_time_left_and_best_stars_kept()
+    {
+        PlayLevel();
+        Map map = Game.levelManager.currentMap;
+        Level level = Game.levelManager.currentLevel;
+        level.levelTime = 40f;
+        void Calculate(float timeLeft) { Play.timeManager.countDownTimer = timeLeft; Game.levelManager.levelCalculator.calculateLevel(map, ref level); }
+
+        Calculate(32f);
+        Assert.Equal(3, level.levelStars);
+        Assert.Equal((100 + 400 + 100 + 200) * 3, level.levelScore);
+        Assert.Equal(2500 + 160 + 500 + 500 + 750, level.levelCash);
+
+        level.levelStars = 0;
+        Calculate(30f);
+        Assert.Equal(2, level.levelStars);
+        Assert.Equal((100 + 375 + 300) * 2, level.levelScore);
+        Assert.Equal(2500 + 150 + 1000 + 500, level.levelCash);
+
+        Calculate(4f);
+        Assert.Equal(2, level.levelStars);
+        Assert.Equal(100 + 50 + 300, level.levelScore);
+        Assert.Equal(2500 + 20 + 1000, level.levelCash);
+    }
+
+    [Fact]
+    public void DB_loaders_return_defaults_save_them_only_when_asked_and_round_trip()
+    {
+        Assert.Equal(7, DB.loadDataInt("KeyMissing", 7));
+        Assert.False(DB.isExist("KeyMissing"));
+        Assert.Equal(7, DB.loadDataInt("KeyMissing", 7, true));
+        Assert.True(DB.isExist("KeyMissing"));
+        Assert.Equal("x", DB.loadDataString("KeyMissingText", "x"));
+        Assert.Null(DB.loadDataList("KeyMissingList", new List<int> { 1 }, false));
+        Assert.Null(DB.loadDataDictionary("KeyMissingDictionary", new Dictionary<string, int>(), false));
+        Assert.Equal(new List<int> { 1, 2 }, DB.loadDataList("KeyList", new List<int> { 1, 2 }, true));
+        Assert.Equal(new List<int> { 1, 2 }, DB.loadDataList<int>("KeyList", null, false));
+
+        DB.saveDataFloat("KeyFloat", 2.5f);
+        DB.saveDataBool("KeyBool", true);
+        DB.saveDataDictionary("KeyDictionary", new Dictionary<string, bool> { { "A", true } });
+        Assert.Equal(2.5f, DB.loadDataFloat("KeyFloat", 0));
+        Assert.True(DB.loadDataBool("KeyBool", false));
+        Assert.True(DB.loadDataDictionary<string, bool>("KeyDictionary", null, false)["A"]);
+    }
+
+    [Fact]
+    public void Data_objects_start_from_their_defaults_and_round_trip()
+    {
+        DataCenter data = DataCenter.Instance;
+        Assert.Equal(SettingsData.WorldDrawDistance.OPTIMUM, data.settingData.worldDrawDistance);
+        Assert.Equal(SettingsData.VehicleControl.WHEEL, data.settingData.vehicleControl);
+        Assert.Equal(CarData.Cars.CAR_001, data.playerData.playerCar);
+        Assert.True(data.levelData.getMapUnlocked(LevelData.Maps.MAP_001));
+        Assert.False(data.levelData.getMapUnlocked(LevelData.Maps.MAP_002));
+        Assert.Equal(0, data.levelData.getLevelStars(LevelData.Maps.MAP_001, LevelData.Levels.LEVEL_001));
+        Assert.Equal(1, data.rewardData.getRewardMultiplier(RewardData.Reward.M_APP_OPEN));
+        Assert.True(data.carData.getCarUnlocked(CarData.Cars.CAR_001));
+        Assert.False(data.carData.getCarUnlocked(CarData.Cars.CAR_002));
+        Assert.Equal(string.Empty, data.todayMissionData.dateTodayMissionStarted);
+        Assert.Equal(0, data.appAnalyticsData.getCountDetector(Detectors.DetectorType.CRASH));
+
+        data.gameData.totalScore = 1234;
+        data.gameData.currentScore = 99;
+        data.gameData.bestDriftTime = 1.5f;
+        data.levelData.setLevelStarts(LevelData.Maps.MAP_001, LevelData.Levels.LEVEL_002, 2, false);
+        data.playerData.setPlayerCar(CarData.Cars.CAR_002, false);
+        data.save();
+        data.gameData.totalScore = 0;
+        data.load();
+        data.resetForNewGame();
+        Assert.Equal(1234, data.gameData.totalScore);
+        Assert.Equal(0, data.gameData.currentScore);
+        Assert.Equal(1.5f, data.gameData.bestDriftTime);
+        Assert.Equal(2, data.levelData.getLevelStars(LevelData.Maps.MAP_001, LevelData.Levels.LEVEL_002));
+        Assert.Equal(CarData.Cars.CAR_002, data.playerData.playerCar);
+    }
+
+    [Fact]
+    public void Destination_time_follows_distance_and_reward_falls_back_and_doubles()
+    {
+        PlayLevel();
+        DestinationManager destinations = Play.destinationEndlessManager;
+        destinations.setDestinationPoints(shell.Find("EndlessPoints"));
+        Transform point = shell.Find("EndlessPoint2").transform;
+        destinations.spawnDestination(point);
+        Assert.Equal(Vector3.Distance(Vector3.zero, point.position) / 10f, destinations.averageReachTime, 3);
+        Assert.Equal(5000, destinations.averageRewardMoney);
+
+        destinations.destinationDistantPrefence = 10;
+        destinations.spawnRandomDestination();
+        float farthest = Vector3.Distance(Vector3.zero, shell.Find("EndlessPoint3").transform.position);
+        Assert.Equal(farthest, destinations.distanceToDestinationFarest, 2);
+        Assert.NotSame(shell.Find("EndlessPoint3"), destinations.newDestinationPoint);
+        Assert.Equal((int)(farthest / (farthest - destinations.distanceToDestination)) * 1000, destinations.averageRewardMoney);
+
+        destinations.spawnDestination(point);
+        int single = destinations.averageRewardMoney;
+        GameData.totalMoney = 1000000;
+        ((StoreItem_Classic)Game.storeManager.getStoreItemClassic(StoreData.Classic.DOUBLE_CASH)).startBuySequence();
+        destinations.spawnDestination(point);
+        Assert.Equal(2 * single, destinations.averageRewardMoney);
+    }
+
+    [Fact]
+    public void Drift_settings_map_progress_bars_onto_their_ranges()
+    {
+        DriftManager drift = Play.driftManager;
+        Assert.Equal(1f, drift.getProgressBarTcRatio());
+        Assert.Equal(0f, drift.getProgressBarDriveSlip());
+        drift.setVehicle(shell.Find("Car_001"));
+        drift.setVehicleDriveSlip(0f);
+        Assert.Equal(DriftManager.MIN_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
+        drift.setVehicleDriveSlip(-3f);
+        Assert.Equal(DriftManager.MIN_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
+        drift.setVehicleDriveSlip(2f);
+        Assert.Equal(DriftManager.MAX_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
+        drift.setVehicleDriveSlip(0.5f);
+        Assert.Equal(40f, drift.vehicleController.maxDriveSlip);
+        drift.setVehicleDriveSlip(0.05f);
+        Assert.Equal(DriftManager.MIN_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
+        drift.vehicleController.maxDriveSlip = 44.5f;
+        Assert.Equal(0.5f, drift.getProgressBarDriveSlip(), 4);
+        drift.setVehicleTcRatio(0.5f);
+        Assert.Equal(0.45f, drift.vehicleController.tcRatio, 4);
+        Assert.Equal(0.1f, drift.getProgressBarTcRatio(), 4);
+    }
+
+    [Fact]
+    public void Gas_slider_rising_falling_and_resting_and_wheel_steering()
+    {
+        PlayLevel();
+        VehicleInput input = Play.vehicleInput;
+        void Slide(float value) { input.setMotorEngine(value); input.updateBreak(); input.updateMotor(); }
+
+        input.isButtonGasPressing = true;
+        Slide(0.6f);
+        Assert.Equal(0.15f, input.motorInputFinal, 4);
+        Slide(0.9f);
+        Assert.Equal(1f, input.motorInputFinal);
+        Slide(0.4f);
+        Assert.Equal(-0.18f, input.motorInputFinal, 4);
+        Assert.Equal(0.1f, input.breakInputFinal);
+        Slide(0.4f);
+        Assert.Equal(-0.18f, input.motorInputFinal, 4);
+        Slide(0f);
+        Assert.Equal(0.3f, input.breakInputFinal);
+
+        input.isButtonGasPressing = false;
+        Slide(0.7f);
+        Assert.Equal(0f, input.motorInput);
+
+        input.gearForward = false;
+        input.motorInputFinal = 0.5f;
+        input.updateFinalCalculations();
+        Assert.Equal(-0.5f, Game.vehicleManagerAdapter.selectedVehicle.throttleInput);
+
+        input.setSteerWheel(-0.4f);
+        input.updateWheelControl();
+        Assert.Equal(-0.4f, input.steerInputFinal);
+    }
+
+    [Fact]
+    public void Time_format_countdown_event_and_slow_motion()
+    {
+        TimeManager time = Play.timeManager;
+        Assert.Equal("02:05", time.getAsStringFormat(3725f));
+        Assert.Equal("01:00", time.getAsStringFormat(59.6f));
+        Assert.Equal("00:07", time.getAsStringFormat(7f));
+
+        PlayLevel();
+        int completed = 0;
+        TimeManager.onCountDownCompleted += () => completed++;
+        Play.gameEndManager.reset();
+        time.startCountDown(1f);
+        Run("frames 9 0.1");
+        Assert.Equal(0, completed);
+        Run("frames 3 0.1");
+        Assert.Equal(1, completed);
+        Assert.Equal(0f, time.countDownTimer);
+        Assert.False(time.isCountDownActive);
+
+        time.startSlowMotion(0.5f);
+        Run("frames 1 0.1");
+        Assert.True(Time.timeScale > 0.1f && Time.timeScale < 0.2f);
+        time.resetSlowMotion();
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void Numbers_round_up_to_the_next_multiple_and_measure_progress()
+    {
+        Assert.Equal(30, Numbers.getNextNearestNumberDivisable(23, 10));
+        Assert.Equal(30, Numbers.getNextNearestNumberDivisable(20, 10));
+        Assert.Equal(30, Numbers.getNextNearestNumberDivisable(26, 10));
+        Assert.Equal(1, Numbers.getNextNearestNumberDivisable(0, 1));
+        Assert.Equal(0.5f, Numbers.getProgressBarValue(150, 100, 200));
+        Assert.Equal(12.5f, Numbers.getPercentage(200, 25));
+        Assert.Equal("7/10", RewardHelper.getValueDescription(7, 10));
+        Assert.Equal("$12,500", StringFormatter.getMoneyAsDollars(12500));
+    }
+
+    [Fact]
+    public void Spawn_point_helper_picks_avoids_the_previous_removes_and_refuses()
+    {
+        SpawnPoint previous = null;
+        List<SpawnPoint> none = null, empty = new List<SpawnPoint>();
+        Assert.Null(SpawnPointHelper.getRandomSpawnPoint(ref none, true, ref previous, true));
+        Assert.Null(SpawnPointHelper.getRandomSpawnPoint(ref empty, true, ref previous, true));
+
+        SpawnPoint a = shell.Find("SpawnPoint1").GetComponent<SpawnPoint>(), b = shell.Find("SpawnPoint2").GetComponent<SpawnPoint>();
+        var single = new List<SpawnPoint> { a };
+        previous = a;
+        Assert.Same(a, SpawnPointHelper.getRandomSpawnPoint(ref single, false, ref previous, true));
+        var two = new List<SpawnPoint> { a, b };
+        for (int i = 0; i < 10; i++)
+        {
+            previous = a;
+            Assert.Same(b, SpawnPointHelper.getRandomSpawnPoint(ref two, false, ref previous, true));
+            Assert.Same(b, previous);
+        }
+        SpawnPointHelper.getRandomSpawnPoint(ref two, true, ref previous, false);
+        Assert.Single(two);
+
+        SpawnPointsParent parent = shell.Find("EndlessSpawnPoints").GetComponent<SpawnPointsParent>();
+        parent.setUpInitials();
+        Assert.True(SpawnPointHelper.useSpawnPoint(a, ref parent, true, true));
+        Assert.Equal(2, parent.availableSpawnPointsList.Count);
+        Assert.False(SpawnPointHelper.useSpawnPoint(a, ref parent, true, true));
+        parent.resetAvaliableSpawnPoints();
+        Assert.False(SpawnPointHelper.useSpawnPoint(a, ref parent, false, true));
+        Assert.True(SpawnPointHelper.useSpawnPoint(a, ref parent, false, false));
+        Assert.Equal(3, parent.availableSpawnPointsList.Count);
+    }
+}
