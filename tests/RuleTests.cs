@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -240,5 +241,107 @@ public class RuleTests : GameTest
         Assert.False(SpawnPointHelper.useSpawnPoint(a, ref parent, false, true));
         Assert.True(SpawnPointHelper.useSpawnPoint(a, ref parent, false, false));
         Assert.Equal(3, parent.availableSpawnPointsList.Count);
+    }
+    [Fact]
+    public void Park_object_arms_the_sensor_set_of_its_sensitivity_and_needs_every_one_covered()
+    {
+        ParkObject park = Play.parkManager.parkObject;
+        Transform point = shell.Find("Map1Level2ParkPoint").transform;
+        var sets = new Dictionary<ParkObject.ParkSensorSensitiviy, ParkSensor.Sensor[]>
+        {
+            { ParkObject.ParkSensorSensitiviy.TWO_SENSOR, new[] { ParkSensor.Sensor.FRONT_CENTER, ParkSensor.Sensor.BACK_CENTER } },
+            { ParkObject.ParkSensorSensitiviy.THREE_SENSOR, new[] { ParkSensor.Sensor.FRONT_CENTER, ParkSensor.Sensor.BACK_LEFT, ParkSensor.Sensor.BACK_RIGHT } },
+            { ParkObject.ParkSensorSensitiviy.FOUR_SENSOR, new[] { ParkSensor.Sensor.FRONT_LEFT, ParkSensor.Sensor.FRONT_RIGHT, ParkSensor.Sensor.BACK_LEFT, ParkSensor.Sensor.BACK_RIGHT } },
+        };
+        foreach (var set in sets)
+        {
+            park.setParkObject(point, set.Key, true);
+            Assert.Equal(set.Value, park.parkActiveSensorList.Select(sensor => sensor.sensor));
+            Assert.Equal(set.Value.Length, park.parkSensorList.Count(sensor => sensor.gameObject.activeSelf));
+        }
+        Assert.Equal(point.position, park.transform.position);
+
+        for (int i = 0; i < 3; i++) park.parkActiveSensorList[i].isColliding = true;
+        Run("frames 1");
+        Assert.True(park.parking);
+        Assert.False(park.parkedPerfect);
+        park.parkActiveSensorList[3].isColliding = true;
+        Run("frames 1");
+        Assert.True(park.parkedPerfect);
+    }
+
+    [Fact]
+    public void Multi_use_reward_pays_at_its_target_then_moves_to_the_next_and_keeps_it()
+    {
+        Reward parks = Game.rewardManager.getReward(RewardData.Reward.M_TOTAL_PARK);
+        Assert.Equal(10, parks.rewardTarget);
+        for (int i = 0; i < 9; i++) DataCenter.Instance.appAnalyticsData.increaseCountDetector(Detectors.DetectorType.PARK, false);
+        Run("click BtnRewards");
+        Assert.Contains("MultiRewards/0/RewardProgress = 9/10", Screen);
+        Assert.Equal(0, GameData.totalMoney);
+
+        DataCenter.Instance.appAnalyticsData.increaseCountDetector(Detectors.DetectorType.PARK, false);
+        Run("click RewardsHome");
+        Assert.Equal(5000, GameData.totalMoney);
+        Assert.Equal(20, parks.rewardTarget);
+        Assert.Equal(10, parks.rewardOldTarget);
+        Assert.False(parks.isUsed);
+
+        Restart(quit: false);
+        parks = Game.rewardManager.getReward(RewardData.Reward.M_TOTAL_PARK);
+        Assert.Equal(20, parks.rewardTarget);
+        Assert.Equal(10, parks.rewardOldTarget);
+    }
+
+    [Fact]
+    public void Today_mission_is_kept_within_its_window_and_renewed_after_it()
+    {
+        Play.todayMissionManager.startTodayMission();
+        int reward = Play.todayMissionManager.currentTodayMission.reward;
+        Restart(quit: false);
+        Play.todayMissionManager.startTodayMission();
+        Assert.NotNull(Play.todayMissionManager.currentTodayMission);
+        Assert.Equal(reward, Play.todayMissionManager.currentTodayMission.reward);
+
+        DataCenter.Instance.todayMissionData.dateTodayMissionStarted = DateTime.Now.AddMinutes(-1).ToBinary().ToString();
+        Play.todayMissionManager.currentTodayMission = null;
+        Play.todayMissionManager.startTodayMission();
+        Assert.True(DateTime.FromBinary(long.Parse(DataCenter.Instance.todayMissionData.dateTodayMissionStarted)) > DateTime.Now.AddSeconds(-10));
+        Assert.Equal(Play.todayMissionManager.currentTodayMission.reward, DB.loadDataInt(TodayMissionData.KEY_INT_TODAY_MISSION_REWARD, 0));
+    }
+
+    [Fact]
+    public void Eligibility_by_platform_store_flags_and_test_mode_and_an_ineligible_company_stays_inactive()
+    {
+        Eligibility eligibility = shell.Find("AdMob").GetComponent<Eligibility>();
+        bool Check(RuntimePlatform platform, Stores.Store store)
+        {
+            Application.platform = platform;
+            AppInfo.Instance.store = store;
+            return eligibility.isEligible("Test");
+        }
+        Assert.True(Check(RuntimePlatform.Android, Stores.Store.GOOGLE_PLAY));
+        eligibility.isStoreGoogleEligible = false;
+        Assert.False(Check(RuntimePlatform.Android, Stores.Store.GOOGLE_PLAY));
+        Assert.True(Check(RuntimePlatform.Android, Stores.Store.UNIVERSAL));
+        eligibility.isStoreAmazonEligible = false;
+        Assert.False(Check(RuntimePlatform.Android, Stores.Store.AMAZON_APPS));
+        Assert.True(Check(RuntimePlatform.IPhonePlayer, Stores.Store.APP_STORE));
+        Assert.False(Check(RuntimePlatform.IPhonePlayer, Stores.Store.GOOGLE_PLAY));
+        eligibility.isTest = true;
+        Assert.True(Check(RuntimePlatform.IPhonePlayer, Stores.Store.GOOGLE_PLAY));
+        AppInfo.Instance.state = AppStates.State.PUBLISH;
+        Assert.False(Check(RuntimePlatform.IPhonePlayer, Stores.Store.GOOGLE_PLAY));
+        Assert.False(eligibility.isTest);
+
+        var company = new GameObject("Company");
+        company.SetActive(false);
+        ADC_Admob admob = company.AddComponent<ADC_Admob>();
+        admob.eligibility = eligibility;
+        company.SetActive(true);
+        Assert.False(admob.isActive || admob.enabled);
+        admob.showAd(Advertisements.Type.BANNER, true);
+        Assert.False(admob.isBannerRequested);
+        UnityEngine.Object.Destroy(company);
     }
 }
