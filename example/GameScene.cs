@@ -178,10 +178,10 @@ public partial class GameScene
         // Management and its managers
         GameObject managementObject = Obj("Management", root);
         Management management = With<Management>(managementObject);
-        GameObject gameObject = Obj("Game", managementObject);
-        ManagementGame game = With<ManagementGame>(gameObject);
+        GameObject gameManagement = Obj("Game", managementObject);
+        ManagementGame game = With<ManagementGame>(gameManagement);
         management.game = game;
-        game.managersParent = Obj("GameManagers", gameObject);
+        game.managersParent = Obj("GameManagers", gameManagement);
         GameObject managers = game.managersParent;
 
         game.gameStartManager = Add<GameStartManager>("GameStartManager", managers);
