@@ -9,9 +9,18 @@ public static class ES2
 {
     static string FilePath { get { return Path.Combine(Application.persistentDataPath, "save.es2.json"); } }
 
+    static string loadedPath;
+    static Dictionary<string, string> values;
+
+    /// <summary>The file is read once per save folder; every write goes through Save and Delete.</summary>
     static Dictionary<string, string> Read()
     {
-        return File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
+        if (loadedPath != FilePath)
+        {
+            values = File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
+            loadedPath = FilePath;
+        }
+        return values;
     }
 
     public static void Save<T>(T value, string tag)
@@ -33,6 +42,7 @@ public static class ES2
     /// <summary>A path ending in a slash is a folder: everything in it goes.</summary>
     public static void Delete(string path)
     {
+        loadedPath = null;
         if (path.EndsWith("/") && Directory.Exists(path)) Directory.Delete(path, true);
         else if (File.Exists(path)) File.Delete(path);
     }
