@@ -77,13 +77,13 @@ public partial class GameScene
         mapView.lblStarsEarned = Label("MapStars", mapView.infoBox);
         mapView.progressBar = Add<UIProgressBar>("MapProgress", mapView.infoBox);
         mapView.btnMap = Button<BtnMap>("BtnOpenMap", m, "Open");
-        mapView.btnMap.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => main.setMenu(UI_Menus.Menu.LEVEL)));
+        Wire(mapView.btnMap, () => main.setMenu(UI_Menus.Menu.LEVEL));
         mapView.unlockThisMap = Label("UnlockMap", m, "Unlock this map").gameObject;
         mapView.comingSoon = Label("ComingSoon", m, "Coming soon").gameObject;
         maps.btnShowNext = Button<BtnMap>("BtnNextMap", c, "Next map");
-        maps.btnShowNext.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(maps.showNextMap));
+        Wire(maps.btnShowNext, maps.showNextMap);
         maps.btnShowPrevious = Button<BtnMap>("BtnPreviousMap", c, "Previous map");
-        maps.btnShowPrevious.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(maps.showPreviousMap));
+        Wire(maps.btnShowPrevious, maps.showPreviousMap);
         MenuButton("MapsHome", c, "Home", UI_Menus.Menu.HOME);
 
         UI_Menu_Level levels = Menu<UI_Menu_Level>("LevelMenu", menus, UI_Menus.Menu.LEVEL);
@@ -311,6 +311,12 @@ public partial class GameScene
         menu.uiMenuType = type;
         menu.mainContainer = Obj(name.Replace("Menu", "") + "Container", menu.gameObject);
         return menu;
+    }
+
+    /// <summary>Wires a click of the object to a call, as a UIButton set in the inspector does.</summary>
+    static void Wire(Component button, System.Action call)
+    {
+        button.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(call));
     }
 
     static void MenuButton(string name, GameObject parent, string caption, UI_Menus.Menu menu)
