@@ -20,6 +20,14 @@ public class GarageManager : GameManager
 		}
 	}
 
+	/// <summary>
+	/// Runs at each stop of the game, the first one at the start: the garage previews the player's car.
+	/// </summary>
+	public override void reset()
+	{
+		previewCar(System.Array.FindIndex(carList, car => car.carID == DataCenter.Instance.playerData.playerCar));
+	}
+
 	public void unlockCar(CarData.Cars carID, bool saveDatabaseNow)
 	{
 		DataCenter.Instance.carData.setCarUnlocked(carID, true, saveDatabaseNow);

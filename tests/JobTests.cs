@@ -252,8 +252,15 @@ public class JobTests : GameTest
     [Fact]
     public void Garage_browses_buys_and_chooses_cars()
     {
-        Run("click BtnOpenGarage", "click BtnNextCar");
+        Run("click BtnOpenGarage");
         string screen = Screen;
+        Assert.Contains("CarCost = Owned", screen);
+        Assert.Contains("CarInUse = In use", screen);
+        Assert.DoesNotContain("CarLocked", screen);
+        Assert.Equal(0.5f, shell.Find("CarMotor").GetComponent<UIProgressBar>().value);
+
+        Run("click BtnNextCar");
+        screen = Screen;
         Assert.Contains("CarCost = $150,000", screen);
         Assert.Contains("CarLocked = Locked", screen);
         Assert.Contains("BtnCarAction = Buy", screen);
@@ -321,8 +328,7 @@ public class JobTests : GameTest
     [Fact]
     public void Today_mission_places_chest_pays_on_touch_and_waits_after()
     {
-        PlayLevel();
-        Run("call DetectorManager DetectorManager.useDetector TODAY_MISSION_COLLECT", "call TodayMissionManager TodayMissionManager.startTodayMission");
+        Run("click BtnPlayModes", "click BtnTestDrive", "frames 5");
         TodayMission mission = Play.todayMissionManager.currentTodayMission;
         GameObject chest = shell.Find("Chest");
         Assert.True(chest.activeSelf);
@@ -336,8 +342,12 @@ public class JobTests : GameTest
         Assert.Equal(0, DB.loadDataInt(TodayMissionData.KEY_INT_TODAY_MISSION_REWARD, -1));
         Assert.False(chest.activeSelf);
         Assert.Null(Play.todayMissionManager.currentTodayMission);
+        Assert.Contains("MissionHeadline = Today's mission completed!", Screen);
 
-        Run("call TodayMissionManager TodayMissionManager.startTodayMission");
+        Run("click BtnPause", "click BtnQuit", "click DriveEndHome");
+        Assert.Equal(reward, DB.loadDataInt(GameDataObject.KEY_INT_TOTAL_MONEY, 0));
+        Run("click BtnPlayModes", "click BtnTestDrive");
+        Assert.Contains("MissionHeadline = Waiting next today's mission", Screen);
         Assert.Null(Play.todayMissionManager.currentTodayMission);
         Assert.True(Play.todayMissionManager.timeLeftToNextMission > 1.9);
     }
@@ -378,13 +388,24 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Test_drive_starts_and_runs()
+    public void Test_drive_drives_the_car_and_quits_to_its_end_screen()
     {
         Run("click BtnPlayModes", "click BtnTestDrive", "frames 5");
         Assert.Equal(GamePlayModes.Mode.TEST_DRIVE, Game.gamePlayModeManager.currentMode);
         Assert.Equal(GameStates.State.RUN, Game.gameStartManager.gameStateManager.currentState);
-        Assert.True(Visible("GamePlayContainer"));
-        Assert.False(Visible("MenuContainer"));
+        Assert.Contains("BtnPause = Pause", Screen);
+        Assert.DoesNotContain("CrashCount", Screen);
+
+        Transform car = shell.Find("Car_001").transform;
+        Vector3 start = car.position;
+        Run("press GasSlider on", "slide GasSlider 1", "frames 30");
+        Assert.True(Vector3.Distance(start, car.position) > 1f);
+        Assert.DoesNotContain("Speed = 0 kph", Screen);
+
+        Run("click BtnPause", "click BtnQuit");
+        Assert.Contains("DriveEndText = Test drive over", Screen);
+        Run("click DriveEndHome");
+        Assert.Contains("HomeMoney = $0", Screen);
     }
 
     [Fact]
