@@ -167,6 +167,9 @@ public class ADC_Admob : AdvertisementCompany
 	public override void destroyAllAds()
 	{
 		Prime31.AdMob.destroyBanner();
+		isBannerRequested = false;
+		isBannerReceived = false;
+		isBannerHidden = false;
 	}
 
 
@@ -178,6 +181,15 @@ public class ADC_Admob : AdvertisementCompany
 
         Prime31.AdMob.interstitialReceivedAdEvent += interstitialReceivedAdEvent;
         Prime31.AdMob.interstitialFailedToReceiveAdEvent += interstitialFailedToReceiveAdEvent;
+    }
+
+    public override void unSubscribeEvents()
+    {
+        Prime31.AdMob.receivedAdEvent -= receivedAdEvent;
+        Prime31.AdMob.failedToReceiveAdEvent -= failedToReceiveAdEvent;
+
+        Prime31.AdMob.interstitialReceivedAdEvent -= interstitialReceivedAdEvent;
+        Prime31.AdMob.interstitialFailedToReceiveAdEvent -= interstitialFailedToReceiveAdEvent;
     }
 
     /// <summary>

@@ -104,8 +104,8 @@ public class DestinationManager : GamePlayManager {
             //  if new destination point is available, spawn the destination object
             if (newDestinationPoint != null) {
 
-                //  make sure that this point is not same as previous one
-                if (previousDestinationPoint != newDestinationPoint) {
+                //  make sure that this point is not same as previous one, unless it is the only one
+                if (previousDestinationPoint != newDestinationPoint || destinationPoints.Count == 1) {
 
                     destinationObject.SetActive(true);
 
@@ -114,8 +114,7 @@ public class DestinationManager : GamePlayManager {
                     calculateSettings();
 
                 } else {
-                    // Repeats until a point other than the previous one comes up. With a single
-                    // point in the list this recursion never ends.
+                    // Repeats until a point other than the previous one comes up.
                     spawnRandomDestination();
                 }
 

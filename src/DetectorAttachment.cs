@@ -23,7 +23,7 @@ public class DetectorAttachment : MonoBehaviour {
     #region FUNCTIONS
 
     /// <summary>
-    /// Physical collision. Handles detectors set to TRIGGER_ENTER or ANY, passing them to collided.
+    /// Physical collision. Handles detectors set to COLLISION_ENTER or ANY, passing them to collided.
     /// </summary>
     void OnCollisionEnter(Collision collision) {
 
@@ -31,7 +31,7 @@ public class DetectorAttachment : MonoBehaviour {
 
             for (int i = 0; i < activeDetectorsList.Count; i++) {
 
-                if ((activeDetectorsList[i].collisionType == Detectors.CollisionType.TRIGGER_ENTER) || (activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)) {
+                if (((activeDetectorsList[i].collisionType == Detectors.CollisionType.COLLISION_ENTER) || (activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)) && !pausedDetectorsList.Contains(activeDetectorsList[i])) {
 
 
                     if (!activeDetectorsList[i].isObjectIgnored(collision.gameObject)) {
@@ -40,15 +40,14 @@ public class DetectorAttachment : MonoBehaviour {
                         if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.ANY) {
 
 
-                            // Layer check compares the single layer bit with the whole mask, so it
-                            // matches only masks holding exactly that one layer.
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)) {
+                            // Layer check: the object's layer bit is one of the mask's layers.
+                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0) {
 
                                 activeDetectorsList[i].collided(collision.gameObject);
 
                             }
                         } else if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.LAYER) {
-                            if (((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)) {
+                            if (((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0) {
 
                                 activeDetectorsList[i].collided(collision.gameObject);
 
@@ -75,14 +74,14 @@ public class DetectorAttachment : MonoBehaviour {
 
 
     /// <summary>
-    /// Trigger entry uses detectors of type TRIGGER_EXIT or ANY, the reverse of the enum names.
+    /// Trigger entry uses detectors of type TRIGGER_ENTER or ANY.
     /// </summary>
     void OnTriggerEnter(Collider collision) {
         if (isActive) {
 
             for (int i = 0; i < activeDetectorsList.Count; i++) {
 
-                if ((activeDetectorsList[i].collisionType == Detectors.CollisionType.TRIGGER_EXIT) || (activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)) {
+                if (((activeDetectorsList[i].collisionType == Detectors.CollisionType.TRIGGER_ENTER) || (activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)) && !pausedDetectorsList.Contains(activeDetectorsList[i])) {
 
 
                     if (!activeDetectorsList[i].isObjectIgnored(collision.gameObject)) {
@@ -91,13 +90,13 @@ public class DetectorAttachment : MonoBehaviour {
                         if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.ANY) {
 
 
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)) {
+                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0) {
 
                                 activeDetectorsList[i].collided(collision.gameObject);
 
                             }
                         } else if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.LAYER) {
-                            if (((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)) {
+                            if (((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0) {
 
                                 activeDetectorsList[i].collided(collision.gameObject);
 
@@ -124,7 +123,7 @@ public class DetectorAttachment : MonoBehaviour {
     }
 
     /// <summary>
-    /// Trigger exit uses detectors of type TRIGGER_ENTER or ANY and calls triggerExit, not
+    /// Trigger exit uses detectors of type TRIGGER_EXIT or ANY and calls triggerExit, not
     /// collided.
     /// </summary>
     void OnTriggerExit(Collider collision) {
@@ -133,7 +132,7 @@ public class DetectorAttachment : MonoBehaviour {
 
             for (int i = 0; i < activeDetectorsList.Count; i++) {
 
-                if ((activeDetectorsList[i].collisionType == Detectors.CollisionType.TRIGGER_ENTER) || (activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)) {
+                if (((activeDetectorsList[i].collisionType == Detectors.CollisionType.TRIGGER_EXIT) || (activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)) && !pausedDetectorsList.Contains(activeDetectorsList[i])) {
 
 
                     if (!activeDetectorsList[i].isObjectIgnored(collision.gameObject)) {
@@ -142,13 +141,13 @@ public class DetectorAttachment : MonoBehaviour {
                         if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.ANY) {
 
 
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)) {
+                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0) {
 
                                 activeDetectorsList[i].triggerExit(collision.gameObject);
 
                             }
                         } else if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.LAYER) {
-                            if (((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)) {
+                            if (((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0) {
 
                                 activeDetectorsList[i].triggerExit(collision.gameObject);
 
@@ -220,16 +219,17 @@ public class DetectorAttachment : MonoBehaviour {
     /// <param name="pause">true - (pause), false - (resume)</param>
     public void pauseDetector(Detectors.DetectorType detectorType, bool pause) {
 
-        // Looks up by type, so with two active detectors of the same type only the first one is
-        // paused.
-        Detector detector = getDetectorFromActiveList(detectorType);
+        // Pausing takes the first running detector of the type, resuming the first paused one, so
+        // repeated calls reach each detector of the same type in turn.
+        Detector detector = pause ? getDetectorFromActiveList(detectorType) : getDetectorFromPausedList(detectorType);
 
-        // Null when the type is not active; Contains is then false and nothing happens.
+        // Null when no detector of the type is running (pause) or paused (resume); Contains is then
+        // false and nothing happens.
         if (activeDetectorsList.Contains(detector)) {
 
             if (pause) {
-                // Pausing turns off the detector object but keeps it in the active list; a paused
-                // detector stays there.
+                // Pausing turns off the detector object but keeps it in the active list; the
+                // collision handlers skip it while it is in the paused list.
                 detector.gameObject.SetActive(false);
 
                 if (!pausedDetectorsList.Contains(detector)) {
@@ -277,9 +277,9 @@ public class DetectorAttachment : MonoBehaviour {
 
         Detector d = null;
 
-        //  find the detector with detector type in active detector list 
+        //  find the running detector with detector type in active detector list 
         for (int i = 0; i < activeDetectorsList.Count; i++) {
-            if (activeDetectorsList[i].detectorType == detectorType) {
+            if (activeDetectorsList[i].detectorType == detectorType && !pausedDetectorsList.Contains(activeDetectorsList[i])) {
 
                 d = activeDetectorsList[i];
                 break;

@@ -150,7 +150,7 @@ public class DriftManager : GamePlayManager
         else if (progressBarNumber == 1f || progressBarNumber > 1f)
             realNumber = maxRealNumber;
         else
-            realNumber = (progressBarNumber * maxRealNumber) / 1f;
+            realNumber = minRealNumber + progressBarNumber * (maxRealNumber - minRealNumber);
 
         if (realNumber < minRealNumber)
             realNumber = minRealNumber;

@@ -12,8 +12,13 @@ public class SocialManager : GameManager {
 	public override void setUpInitials () {
 		setUpItems ();
 
-		// Subscribed here and never removed, so calling setUpInitials twice shows the popup twice.
+		// Subscribed here and removed only at destroy, so calling setUpInitials twice shows the
+		// popup twice.
 		UI_Menu.onUIMenuOpened += menuOpned;
+	}
+
+	void OnDestroy () {
+		UI_Menu.onUIMenuOpened -= menuOpned;
 	}
 
 

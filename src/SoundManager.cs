@@ -6,6 +6,10 @@ public class SoundManager : GameManager {
 		GameStateManager.onGameStateChanged += gameStateChanged;
 	}
 
+	private void OnDestroy () {
+		GameStateManager.onGameStateChanged -= gameStateChanged;
+	}
+
 
 
 	#region public methods

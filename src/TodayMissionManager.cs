@@ -85,9 +85,8 @@ public class TodayMissionManager : GamePlayManager
             lastDate = DateTime.FromBinary(longLastDate);
 
             difference = currentDate.Subtract(lastDate);
-            // A new mission is chosen once more than 30 seconds have passed, regardless of
-            // hourToNextMission.
-            if (difference.TotalSeconds > 30)
+            // A new mission is chosen once more than hourToNextMission hours have passed.
+            if (difference.TotalHours > hourToNextMission)
             {
                 log("Entered to new hours: " + hourToNextMission);
                 setNewTodayMission();

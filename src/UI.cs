@@ -71,12 +71,12 @@ public class UI_GameEnd_LevelWin : UI_GameEnd
 
     void Awake()
     {
-        // The lambda is never removed from this static event, so the handler stays subscribed
-        // after this object is destroyed.
-        LevelManager.onCurrentLevelCompleted += (Map map, Level level) =>
-        {
-            setValues(map, level);
-        };
+        LevelManager.onCurrentLevelCompleted += setValues;
+    }
+
+    void OnDestroy()
+    {
+        LevelManager.onCurrentLevelCompleted -= setValues;
     }
 
     public void setValues(Map map, Level level)
@@ -466,8 +466,13 @@ public class UI_CarData : UI_Part
     void Awake()
     {
         // setValues matches the GarageManagerSetCar delegate, so every car set by GarageManager
-        // redraws this panel. The handler is not unsubscribed.
+        // redraws this panel until it is destroyed.
         GarageManager.onSetCar += new GarageManager.GarageManagerSetCar(setValues);
+    }
+
+    void OnDestroy()
+    {
+        GarageManager.onSetCar -= new GarageManager.GarageManagerSetCar(setValues);
     }
 
     public void setValues(Car car, bool preview)

@@ -21,6 +21,12 @@ public class UI_GamePlay_TodayMission : UI_GamePlayPart {
 		TodayMissionManager.onTodayMissionWaiting += todayMissionWaiting;
 	}
 	
+	void OnDestroy () {
+		TodayMissionManager.onTodayMissionStarted -= todayMissionStarted;
+		TodayMissionManager.onTodayMissionCompleted -= todayMissionCompleted;
+		TodayMissionManager.onTodayMissionWaiting -= todayMissionWaiting;
+	}
+	
 	public void todayMissionStarted(TodayMission tm){
 		lblHeadline.text = tm.headline;
 			lblDescription.text = tm.description;

@@ -29,6 +29,9 @@ public class VehicleSteerWheelInput : BtnVehicleControl {
 	void Awake(){
 		UICamera.onScreenResize += positionChanged;
 	}
+	void OnDestroy(){
+		UICamera.onScreenResize -= positionChanged;
+	}
 	override protected void updateControl () {
 		if (!isPressed && !isReset) {
 			resetWheel();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,9 +72,15 @@ public abstract class GameTest : IDisposable
 
     static void ClearStaticEvents()
     {
-        foreach (Assembly assembly in new[] { typeof(Management).Assembly, typeof(Camera).Assembly })
-            foreach (Type type in assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (typeof(Delegate).IsAssignableFrom(field.FieldType) && !field.IsInitOnly) field.SetValue(null, null);
+        foreach (FieldInfo field in StaticEvents()) field.SetValue(null, null);
+    }
+
+    /// <summary>The static events and delegate fields of the game and the stand-ins.</summary>
+    protected static IEnumerable<FieldInfo> StaticEvents()
+    {
+        return new[] { typeof(Management).Assembly, typeof(Camera).Assembly }
+            .SelectMany(assembly => assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+            .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(field => typeof(Delegate).IsAssignableFrom(field.FieldType) && !field.IsInitOnly);
     }
 }

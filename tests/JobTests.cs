@@ -337,7 +337,13 @@ public class JobTests : GameTest
         int reward = mission.reward;
         Assert.InRange(reward, 10000, 140000);
 
-        Run("enter Car_001 Chest");
+        Detector collect = shell.Find("DetectorTodayMission").GetComponent<Detector>();
+        collect.collisionType = Detectors.CollisionType.TRIGGER_ENTER;
+        Run("exit Car_001 Chest", "hit Car_001 Chest", "call Car_001 DetectorAttachment.pauseDetectors true", "enter Car_001 Chest");
+        Assert.Equal(0, GameData.totalMoney);
+        collect.collisionLevel = Detectors.CollisionLevel.LAYER;
+        collect.detectionLayer = 1 << chest.layer | 1 << 8;
+        Run("call Car_001 DetectorAttachment.pauseDetectors false", "enter Car_001 Chest");
         Assert.Equal(reward, GameData.totalMoney);
         Assert.Equal(0, DB.loadDataInt(TodayMissionData.KEY_INT_TODAY_MISSION_REWARD, -1));
         Assert.False(chest.activeSelf);

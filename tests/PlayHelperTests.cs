@@ -22,12 +22,22 @@ public class PlayHelperTests : GameTest
         Assert.NotSame(first, destinations.newDestinationPoint);
         Assert.Equal(destinations.averageReachTime, Play.timeManager.countDownTimer, 3);
 
+        var onePoint = new GameObject("OnePoint");
+        onePoint.transform.SetParent(shell.scene.root.transform);
+        var onlyPoint = new GameObject("OnlyPoint");
+        onlyPoint.transform.position = new Vector3(0, 0, 50);
+        onlyPoint.transform.SetParent(onePoint.transform);
+        destinations.setDestinationPoints(onePoint);
+        Run("enter Car_001 EndlessDestination", "enter Car_001 EndlessDestination");
+        Assert.Same(onlyPoint, destinations.newDestinationPoint);
+        Assert.Equal(15000, GameData.currentMoney);
+
         foreach (string part in new[] { "DRIFT", "DESTINATION_ENDLESS", "DESTINATION_SINGLE", "TODAY_MISSION", "VEHICLE_CONTROLS", "VEHICLE_CONTROLS_DRIFT" })
             Run("call GamePlayManager UI_GamePlayManager.useUIGamePlayPart " + part);
         Run("call UI UI_MainManager.setGamePlay false", "frames 5");
         string screen = Screen;
         Assert.Contains("SingleMap = Harbour", screen);
-        Assert.Contains("EndlessReached = +1", screen);
+        Assert.Contains("EndlessReached = +3", screen);
         Assert.Contains("DriftBestAllTime = 0.0s", screen);
         Assert.Contains("DriftGas = Gas", screen);
 

@@ -125,15 +125,14 @@ public class RuleTests : GameTest
         Assert.Equal(DriftManager.MIN_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
         drift.setVehicleDriveSlip(2f);
         Assert.Equal(DriftManager.MAX_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
-        drift.setVehicleDriveSlip(0.5f);
-        Assert.Equal(40f, drift.vehicleController.maxDriveSlip);
         drift.setVehicleDriveSlip(0.05f);
-        Assert.Equal(DriftManager.MIN_DRIVE_SLIP, drift.vehicleController.maxDriveSlip);
-        drift.vehicleController.maxDriveSlip = 44.5f;
+        Assert.Equal(12.55f, drift.vehicleController.maxDriveSlip, 4);
+        drift.setVehicleDriveSlip(0.5f);
+        Assert.Equal(44.5f, drift.vehicleController.maxDriveSlip, 4);
         Assert.Equal(0.5f, drift.getProgressBarDriveSlip(), 4);
         drift.setVehicleTcRatio(0.5f);
-        Assert.Equal(0.45f, drift.vehicleController.tcRatio, 4);
-        Assert.Equal(0.1f, drift.getProgressBarTcRatio(), 4);
+        Assert.Equal(0.65f, drift.vehicleController.tcRatio, 4);
+        Assert.Equal(0.5f, drift.getProgressBarTcRatio(), 4);
     }
 
     [Fact]
@@ -303,11 +302,31 @@ public class RuleTests : GameTest
         Assert.NotNull(Play.todayMissionManager.currentTodayMission);
         Assert.Equal(reward, Play.todayMissionManager.currentTodayMission.reward);
 
-        DataCenter.Instance.todayMissionData.dateTodayMissionStarted = DateTime.Now.AddMinutes(-1).ToBinary().ToString();
+        string hourAgo = DateTime.Now.AddHours(-1).ToBinary().ToString();
+        DataCenter.Instance.todayMissionData.dateTodayMissionStarted = hourAgo;
+        Play.todayMissionManager.currentTodayMission = null;
+        Play.todayMissionManager.startTodayMission();
+        Assert.Equal(hourAgo, DataCenter.Instance.todayMissionData.dateTodayMissionStarted);
+        Assert.Equal(reward, Play.todayMissionManager.currentTodayMission.reward);
+
+        DataCenter.Instance.todayMissionData.dateTodayMissionStarted = DateTime.Now.AddHours(-3).ToBinary().ToString();
         Play.todayMissionManager.currentTodayMission = null;
         Play.todayMissionManager.startTodayMission();
         Assert.True(DateTime.FromBinary(long.Parse(DataCenter.Instance.todayMissionData.dateTodayMissionStarted)) > DateTime.Now.AddSeconds(-10));
         Assert.Equal(Play.todayMissionManager.currentTodayMission.reward, DB.loadDataInt(TodayMissionData.KEY_INT_TODAY_MISSION_REWARD, 0));
+    }
+
+    [Fact]
+    public void A_scene_reload_leaves_no_handler_of_the_old_scene_on_the_static_events()
+    {
+        Dictionary<string, int> Handlers()
+        {
+            return StaticEvents().ToDictionary(field => field.DeclaringType + "." + field.Name, field => ((Delegate)field.GetValue(null))?.GetInvocationList().Length ?? 0);
+        }
+        Dictionary<string, int> first = Handlers();
+        UnityEngine.Object.Destroy(shell.scene.root);
+        shell = new Shell(GameScene.Build(saveFolder));
+        Assert.Equal(first, Handlers());
     }
 
     [Fact]
