@@ -166,9 +166,9 @@ public class DriftManager : GamePlayManager
     private float getProgressBarFromRealNumber(float realNumber, float minRealNumber, float maxRealNumber)
     {
         float realDifference = maxRealNumber - minRealNumber;
-        float realDifference2 = realNumber - minRealNumber;
+        float realOffset = realNumber - minRealNumber;
 
-        return realDifference2 / realDifference;
+        return realOffset / realDifference;
     }
 
 }

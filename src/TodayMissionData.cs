@@ -46,12 +46,12 @@ public class TodayMissionData : DataObjectDictionaryEnum
 		DB.saveDataInt(KEY_INT_TODAY_MISSION_REWARD, todayMissionReward);
 	}
 	
-	public bool getTodayMissionCondition(TodayMissions dg){
-		return getData(todayMissionsList, dg.ToString());
+	public bool getTodayMissionCondition(TodayMissions todayMission){
+		return getData(todayMissionsList, todayMission.ToString());
 	}
 	
-	public void setTodayMissionCondition(TodayMissions dg, bool setAsTodayMission, bool saveDatabaseNow){
+	public void setTodayMissionCondition(TodayMissions todayMission, bool setAsTodayMission, bool saveDatabaseNow){
 		
-		setData(ref todayMissionsList, dg.ToString(), setAsTodayMission, saveDatabaseNow);
+		setData(ref todayMissionsList, todayMission.ToString(), setAsTodayMission, saveDatabaseNow);
 	}
 }

@@ -929,16 +929,14 @@ public class UI_Menu_Levels_Map : UI_Menu
             uiLevelMap.setValues(map);
         }
 
-        int prevIndex = mapIndex;
         int nextIndex = mapIndex;
+        int prevIndex = mapIndex;
 
-        prevIndex++;
-        nextIndex--;
+        nextIndex++;
+        prevIndex--;
 
-        // The names are crossed: prevIndex holds mapIndex + 1 and drives the "next" button, while
-        // nextIndex holds mapIndex - 1 and drives the "previous" button. Each button is shown only
-        // if a map exists at that index.
-        if (Management.Instance.game.levelManager.getMapByIndex(prevIndex) == null)
+        // Each button is shown only if a map exists at that index.
+        if (Management.Instance.game.levelManager.getMapByIndex(nextIndex) == null)
         {
             NGUITools.SetActive(btnShowNext.gameObject, false);
         }
@@ -947,7 +945,7 @@ public class UI_Menu_Levels_Map : UI_Menu
             NGUITools.SetActive(btnShowNext.gameObject, true);
         }
 
-        if (Management.Instance.game.levelManager.getMapByIndex(nextIndex) == null)
+        if (Management.Instance.game.levelManager.getMapByIndex(prevIndex) == null)
         {
             NGUITools.SetActive(btnShowPrevious.gameObject, false);
         }

@@ -16,7 +16,7 @@ public class UI_GamePlay_Crash : UI_GamePlayPart {
 		Detector_Crash.onObjectCrashed -= animateCrash;
 	}
 	
-	public void animateCrash(GameObject g,GameObject g2,int c){
+	public void animateCrash(GameObject crasher,GameObject crashedObject,int crashCounter){
 		// The running punch is stopped and the scale is reset first, so crashes that come quickly
 		// one after another don't add up into a larger and larger scale.
 		iTween.Stop(crashBox.gameObject);

@@ -112,11 +112,11 @@ public class VehicleSteerWheelInput : BtnVehicleControl {
 			}
 			// A step of speedRotateBack times deltaTime; at 1000 and 60 fps the wheel comes back
 			// about 16.7 degrees per frame.
-			float abs = speedRotateBack * Time.deltaTime;
+			float step = speedRotateBack * Time.deltaTime;
 			
 			// If the step would go past zero, the angle snaps to zero and this frame skips
 			// updateWheel; the next frame takes the else branch, sends zero and sets isReset.
-			if (Mathf.Abs(abs) > Mathf.Abs (wheelAngle)) {
+			if (Mathf.Abs(step) > Mathf.Abs (wheelAngle)) {
 				
 				wheelAngle = 0;
 				return;
@@ -124,9 +124,9 @@ public class VehicleSteerWheelInput : BtnVehicleControl {
 			} else {
 				
 				if (wheelAngle > 0) {
-					wheelAngle -= abs;
+					wheelAngle -= step;
 				} else {
-					wheelAngle += abs;
+					wheelAngle += step;
 				}
 			}
 		} else {
