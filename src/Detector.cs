@@ -60,9 +60,7 @@ public class Detector : MonoBehaviour {
     /// </summary>
     public bool isObjectIgnored(GameObject go) {
 
-        bool isIgnored = false;
-
-        return isIgnored;
+        return false;
 
     }
 

@@ -53,6 +53,6 @@ public class Device : MonoBehaviour
 	/// </summary>
 	public static float getResolutionScale()
 	{
-		return (float)Screen.height/ (float)Screen.width;
+		return (float)Screen.height/ Screen.width;
 	}
 }

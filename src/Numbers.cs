@@ -12,7 +12,7 @@ public class Numbers : MonoBehaviour
 	/// </summary>
 	public static int getNextNearestNumberDivisable(int number, int divisable)
 	{
-		int result = (int)(divisable * Mathf.Round(((float)number)/((float)divisable)));
+		int result = (int)(divisable * Mathf.Round((float)number/divisable));
 		
 		if(result <= number)
 			result = result + divisable; // so that we always round it to upper digt
@@ -26,7 +26,7 @@ public class Numbers : MonoBehaviour
 	/// </summary>
 	public static float getProgressBarValue(int progressingNumber, int previousTarget, int currentTarget)
 	{
-		return ((float)(progressingNumber - previousTarget))/((float)(currentTarget - previousTarget));
+		return (float)(progressingNumber - previousTarget)/(currentTarget - previousTarget);
 	}
 
 	public static float getPercentage(float wholeNumber, float progress)

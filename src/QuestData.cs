@@ -51,9 +51,7 @@ public class QuestData : DataObjectDictionaryEnum
 	/// Read, add one, then write; the count starts from 0 for a quest never completed.
 	/// </summary>
 	public void increaseCountQuestCompleted(Quests quest, bool saveDatabaseNow){
-		int countQuest = getCountQuestCompleted(quest);
-		++countQuest;
-		setData(ref questCompletedCountList, quest.ToString(), countQuest, saveDatabaseNow);
+		setData(ref questCompletedCountList, quest.ToString(), getCountQuestCompleted(quest) + 1, saveDatabaseNow);
 	}
 	
 }

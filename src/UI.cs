@@ -467,12 +467,12 @@ public class UI_CarData : UI_Part
     {
         // setValues matches the GarageManagerSetCar delegate, so every car set by GarageManager
         // redraws this panel until it is destroyed.
-        GarageManager.onSetCar += new GarageManager.GarageManagerSetCar(setValues);
+        GarageManager.onSetCar += setValues;
     }
 
     void OnDestroy()
     {
-        GarageManager.onSetCar -= new GarageManager.GarageManagerSetCar(setValues);
+        GarageManager.onSetCar -= setValues;
     }
 
     public void setValues(Car car, bool preview)
@@ -722,8 +722,7 @@ public class UI_Menu_Level : UI_Menu
                 {
                     Level level = mapCurrent.levelList[i];
 
-                    GameObject go = null;
-                    go = NGUITools.AddChild(levelsGridParent.gameObject, levelTemplate.gameObject);
+                    GameObject go = NGUITools.AddChild(levelsGridParent.gameObject, levelTemplate.gameObject);
 
                     if (go != null)
                     {
@@ -900,20 +899,12 @@ public class UI_Menu_Levels_Map : UI_Menu
     // METHODS //
     public void showNextMap()
     {
-        int index = mapIndex;
-
-        index++;
-
-        setMap(index);
+        setMap(mapIndex + 1);
     }
 
     public void showPreviousMap()
     {
-        int index = mapIndex;
-
-        index--;
-
-        setMap(index);
+        setMap(mapIndex - 1);
     }
 
     public void setMap(int index)
@@ -929,11 +920,8 @@ public class UI_Menu_Levels_Map : UI_Menu
             uiLevelMap.setValues(map);
         }
 
-        int nextIndex = mapIndex;
-        int prevIndex = mapIndex;
-
-        nextIndex++;
-        prevIndex--;
+        int nextIndex = mapIndex + 1;
+        int prevIndex = mapIndex - 1;
 
         // Each button is shown only if a map exists at that index.
         if (Management.Instance.game.levelManager.getMapByIndex(nextIndex) == null)

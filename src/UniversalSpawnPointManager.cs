@@ -45,40 +45,27 @@ public class UniversalSpawnPointManager : GamePlayManager
     /// </summary>
     public SpawnPoint getRandomSpawnPoint(SpawnPointsParents.Parent parent, bool removeFromAvailable, bool doNotGetPreviousSelectedSpawnPoint)
     {
-        SpawnPoint sp = null;
-
         SpawnPointsParent spp = getSpawnPointParent(parent);
-        sp = spp.getRandomSpawnPoint(removeFromAvailable, doNotGetPreviousSelectedSpawnPoint);
-
-
-        return sp;
+        return spp.getRandomSpawnPoint(removeFromAvailable, doNotGetPreviousSelectedSpawnPoint);
     }
 
 
     public SpawnPoint getRandomSpawnPointAmongSpecificParents(bool removeFromAvailable, bool doNotGetPreviousSelectedSpawnPoint, params SpawnPointsParents.Parent[] parentEnumList)
     {
-		SpawnPoint sp = null;
-
 		// Chooses the parent first, then a point inside it. Each listed parent gets equal odds
 		// whatever its size. An empty params array makes Range(0, 0) return 0, and indexing then
 		// throws.
 		SpawnPointsParent spp = getSpawnPointParent(parentEnumList[UnityEngine.Random.Range(0, parentEnumList.Length)]);
-		sp = spp.getRandomSpawnPoint(removeFromAvailable, doNotGetPreviousSelectedSpawnPoint);
-	
-		 return sp;
+		return spp.getRandomSpawnPoint(removeFromAvailable, doNotGetPreviousSelectedSpawnPoint);
 	
     }
 
     public SpawnPoint getRandomSpawnPointAmongAllParents(bool removeFromAvailable, bool doNotGetPreviousSelectedSpawnPoint)
     {
-        SpawnPoint sp = null;
-
         // Same two-step pick across all parents. Points in small parents are therefore more likely
         // to be chosen than points in large ones.
         SpawnPointsParent spp = spawnPointParents[UnityEngine.Random.Range(0, spawnPointParents.Count)];
-        sp = spp.getRandomSpawnPoint(removeFromAvailable, doNotGetPreviousSelectedSpawnPoint);
-
-        return sp;
+        return spp.getRandomSpawnPoint(removeFromAvailable, doNotGetPreviousSelectedSpawnPoint);
 
     }
 
