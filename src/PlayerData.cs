@@ -13,7 +13,7 @@ public class PlayerData : DataObjectDictionaryEnum
 	/// </summary>
 	protected override void loadData()
 	{
-		setPlayerCar((CarData.Cars)DB.loadDataInt(KEY_INT_PLAYER_CAR, 0), false);
+		setPlayerCar((CarData.Cars)DB.loadDataInt(KEY_INT_PLAYER_CAR, (int)CarData.Cars.CAR_001), false);
 		
 		// A new player starts with an allowance of 1.
 		playerCrashAllowance = DB.loadDataInt(KEY_INT_PLAYER_CRASH_ALLOWANCE, 1);

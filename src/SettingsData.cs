@@ -16,7 +16,7 @@ public class SettingsData : DataObjectDictionaryEnum
 		public const string KEY_INT_HAND_MAIN = "KeyHandMain"+endPrefix;
 	
 		/// <summary>
-		/// OPTIMUM matches the loaded default of 1.
+		/// OPTIMUM matches the loaded default.
 		/// </summary>
 		public WorldDrawDistance worldDrawDistance = WorldDrawDistance.OPTIMUM;
 		public VehicleControl vehicleControl;
@@ -45,13 +45,12 @@ public class SettingsData : DataObjectDictionaryEnum
 	
 	protected override void loadData()
 	{
-		// The default 1 is OPTIMUM; a missing value for the other two settings loads as 0, WHEEL
-		// and RIGHT.
-		setWorldDrawDistance((WorldDrawDistance)DB.loadDataInt(KEY_INT_WORLD_DRAW_DISTANCE, 1), false);
+		// A missing value loads as OPTIMUM, WHEEL and RIGHT.
+		setWorldDrawDistance((WorldDrawDistance)DB.loadDataInt(KEY_INT_WORLD_DRAW_DISTANCE, (int)WorldDrawDistance.OPTIMUM), false);
 		
-		setVehicleControl((VehicleControl)DB.loadDataInt(KEY_INT_VEHICLE_CONTROL, 0), false);
+		setVehicleControl((VehicleControl)DB.loadDataInt(KEY_INT_VEHICLE_CONTROL, (int)VehicleControl.WHEEL), false);
 		
-		setHandMain((HandMain)DB.loadDataInt(KEY_INT_HAND_MAIN, 0), false);
+		setHandMain((HandMain)DB.loadDataInt(KEY_INT_HAND_MAIN, (int)HandMain.RIGHT), false);
 	}
 	
 	protected override void saveData()
