@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, each through the scene as the program boots it.</summary>
+/// <summary>One test for each thing a player does, each through the scene as the program boots it.</summary>
 public class JobTests : GameTest
 {
     [Fact]

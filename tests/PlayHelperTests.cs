@@ -1,7 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The play helpers of job 20, each driven as a wired button or another mode would.</summary>
+/// <summary>The play helpers no mode of the scene starts (endless destinations, drift, GPS, spawn points, slow
+/// motion), each driven as a wired button or another mode would.</summary>
 public class PlayHelperTests : GameTest
 {
     [Fact]
