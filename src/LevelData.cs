@@ -174,7 +174,7 @@ public class LevelData : DataObjectDictionaryEnum
 		setData(ref levelCompletedlList,getLevelKey(map,level), completed, saveDatabaseNow);
 	}
 	
-	public void setLevelStarts(Maps map, Levels level, int stars, bool saveDatabaseNow){
+	public void setLevelStars(Maps map, Levels level, int stars, bool saveDatabaseNow){
 		
 		setData(ref levelStarList,getLevelKey(map,level), stars, saveDatabaseNow);
 	}

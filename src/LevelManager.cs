@@ -76,7 +76,7 @@ public class LevelManager : GameManager
 		LevelData levelData = DataCenter.Instance.levelData;
 		level.isLevelCompleted = true;
 		levelData.setLevelCompleted(currentMap.mapID, level.levelID, true, false);
-		levelData.setLevelStarts(currentMap.mapID, level.levelID, level.levelStars, false);
+		levelData.setLevelStars(currentMap.mapID, level.levelID, level.levelStars, false);
 
 		Level nextLevel = currentMap.getNextLevel(level.levelID);
 		if (nextLevel != null)

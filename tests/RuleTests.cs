@@ -73,7 +73,7 @@ public class RuleTests : GameTest
         data.gameData.totalScore = 1234;
         data.gameData.currentScore = 99;
         data.gameData.bestDriftTime = 1.5f;
-        data.levelData.setLevelStarts(LevelData.Maps.MAP_001, LevelData.Levels.LEVEL_002, 2, false);
+        data.levelData.setLevelStars(LevelData.Maps.MAP_001, LevelData.Levels.LEVEL_002, 2, false);
         data.playerData.setPlayerCar(CarData.Cars.CAR_002, false);
         data.save();
         data.gameData.totalScore = 0;
